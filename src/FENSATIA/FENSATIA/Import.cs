@@ -506,7 +506,7 @@ namespace FENSATIA
 
                     }
 
-                    var doc = new HtmlDocument();
+                    var doc = new HtmlAgilityPack.HtmlDocument();
                     doc.Load(file);
 
                     var tableCounter = 0;
