@@ -367,7 +367,7 @@ namespace FENSATIA
             var currentTransaction = sqlf.GetConnection().BeginTransaction();
 
             List<string> currentBatch = new List<string>();
-            for (int i = 1; i < numOfRecords; i++)
+            for (int i = 1; i <= numOfRecords; i++)
             {
                 List<string> currentLines = linesInFile.GetRange(((i - 1) * length), length);
 
