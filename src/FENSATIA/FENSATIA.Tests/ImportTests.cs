@@ -116,7 +116,7 @@ namespace FENSATIA.Tests
             var filePath = Path.Combine(folder, fileName);
             File.WriteAllLines(filePath, lines);
 
-            typeof(Import).GetMethod("MELRIMEXFileProcessor", BindingFlags.NonPublic | BindingFlags.Instance)
+            typeof(Import).GetMethod("EHMFileProcessor", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(import, new object[] { sqlf, tableName, filePath, fileStructure });
         }
 

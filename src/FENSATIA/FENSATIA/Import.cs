@@ -322,9 +322,9 @@ namespace FENSATIA
                 StatsFile = "statistics.ehm";
                 StaffFile = "staff.ehm";
 
-                MELRIMEXFileProcessor(sqlf, "RawPlayerData", PlayersFile, playersFile);
-                MELRIMEXFileProcessor(sqlf, "RawStatData", StatsFile, statFile);
-                MELRIMEXFileProcessor(sqlf, "RawStaffData", StaffFile, staffFile);
+                EHMFileProcessor(sqlf, "RawPlayerData", PlayersFile, playersFile);
+                EHMFileProcessor(sqlf, "RawStatData", StatsFile, statFile);
+                EHMFileProcessor(sqlf, "RawStaffData", StaffFile, staffFile);
 
                 MessageBox.Show("Importing to database complete. Adding additional useful tables.", "Files Imported", MessageBoxButtons.OK);
                 FinishImport();
@@ -336,7 +336,7 @@ namespace FENSATIA
 
         }
 
-        private void MELRIMEXFileProcessor(SQLiteFrame sqlf, string tableName, string filepath, string[][,] fileStructure)
+        private void EHMFileProcessor(SQLiteFrame sqlf, string tableName, string filepath, string[][,] fileStructure)
         {
              Log.Write(LogEventLevel.Information,"Creating Table: {TableName} ", tableName);
             List<string> columnNames = GetColumnOfArray(fileStructure, 0);
