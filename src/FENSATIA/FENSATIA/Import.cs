@@ -372,7 +372,7 @@ namespace FENSATIA
                 List<string> currentLines = linesInFile.GetRange(((i - 1) * length), length);
 
                 //manage file IDs
-                if (fileStructure.GetLength(0) == 20 || fileStructure.GetLength(0) == 13)
+                if (fileStructure.GetLength(0) == playersFile.Length || fileStructure.GetLength(0) == staffFile.Length)
                 {
                     currentLines[0] = i.ToString() + " " + currentLines.ElementAt(0);
                 }
