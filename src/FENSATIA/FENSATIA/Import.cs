@@ -124,8 +124,7 @@ namespace FENSATIA
             using (StreamReader r = new StreamReader(filePath))
             {
                 string json = r.ReadToEnd();
-                JObject dynamicJSON = JObject.Parse(json);
-                return dynamicJSON;
+                return JObject.Parse(json);
             }
         }
 
@@ -137,8 +136,7 @@ namespace FENSATIA
             {
                 for (int j = 0; j < innerJaggedArray.GetLength(0); j++)
                 {
-                    list.Add(String.Format("{0}",
-                        innerJaggedArray.GetValue(j, columnNum)));
+                    list.Add(innerJaggedArray[j, columnNum]);
                 }
             }
             return list;
@@ -146,9 +144,7 @@ namespace FENSATIA
 
         public int GetNumberOfAttributesInLineOfFile(string[][,] fileStructure, int lineOfFile)
         {
-            {
-                return fileStructure.ElementAt(lineOfFile).GetLength(0);
-            }
+            return fileStructure.ElementAt(lineOfFile).GetLength(0);
         }
 
         public static void StartLogging()
@@ -348,8 +344,7 @@ namespace FENSATIA
             sqlf.CreateTable(tableName, columnNames, columnTypes, columnDefaults);
 
             //Read Lines in file
-            List<string> linesInFile = new List<string>();
-            linesInFile = File.ReadAllLines(filepath).ToList<string>();
+            List<string> linesInFile = File.ReadAllLines(filepath).ToList();
 
             //parse first line to see if it's a number of lines
             int numOfRecords;
@@ -396,9 +391,6 @@ namespace FENSATIA
         private List<string> BatchToList(string[][,] fileStructure, List<string> lines)
         {
             List<string> batch = new List<string>();
-
-            int numberOfLinesInBatch = fileStructure.GetLength(0);
-
 
             int currentLineInBatch = 0;
 
