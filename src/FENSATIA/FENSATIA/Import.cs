@@ -367,7 +367,7 @@ namespace FENSATIA
                 List<string> currentLines = linesInFile.GetRange(((i - 1) * length), length);
 
                 //manage file IDs
-                if (fileStructure.GetLength(0) == playersFile.Length || fileStructure.GetLength(0) == staffFile.Length)
+                if (length == playersFile.Length || length == staffFile.Length)
                 {
                     currentLines[0] = i.ToString() + " " + currentLines.ElementAt(0);
                 }
